@@ -175,9 +175,9 @@ namespace DownWeight
         /// </summary>
         private void setLLQ()
         {
-            string str = DefaultWebBrowserFilePath();
             try
             {
+                string str = DefaultWebBrowserFilePath();
                 // Keeps the file name without its extension. For example, "C:\dir\app.exe" gives
                 // "app". If the registry read or parsing throws, label1 shows a fallback text.
                 int index = str.LastIndexOf("\\");
