@@ -188,23 +188,16 @@ namespace Telerik.WinControls.UI
     public class GridViewCellEventArgs : EventArgs
     {
         private int rowIndex;
-        private int columnIndex;
 
-        public GridViewCellEventArgs(int rowIndex, int columnIndex)
+        public GridViewCellEventArgs(int rowIndex)
         {
             this.rowIndex = rowIndex;
-            this.columnIndex = columnIndex;
         }
 
         /// <summary>-1 for the header row.</summary>
         public int RowIndex
         {
             get { return rowIndex; }
-        }
-
-        public int ColumnIndex
-        {
-            get { return columnIndex; }
         }
     }
 
@@ -230,7 +223,6 @@ namespace Telerik.WinControls.UI
         private string headerText = "";
         private string fieldName = "";
         private string uniqueName = "";
-        private RadSortOrder sortOrder;
         private List<ConditionalFormattingObject> formatting = new List<ConditionalFormattingObject>();
         internal RadGridView owner;
 
@@ -256,13 +248,7 @@ namespace Telerik.WinControls.UI
         /// <summary>Setting it sorts the grid's rows by this column.</summary>
         public RadSortOrder SortOrder
         {
-            get { return sortOrder; }
             set { owner.SortRows(this, value); }
-        }
-
-        internal void SetSortOrder(RadSortOrder value)
-        {
-            sortOrder = value;
         }
 
         public List<ConditionalFormattingObject> ConditionalFormattingObjectList
@@ -328,9 +314,6 @@ namespace Telerik.WinControls.UI
         private DataGridView grid;
         private GridViewColumnCollection columns;
         private SortDescriptorCollection sortExpressions;
-        private bool allowCellContextMenu = true;
-        private bool allowColumnHeaderContextMenu = true;
-        private GridViewAutoSizeColumnsMode autoSizeColumnsMode;
 
         internal GridViewTemplate(RadGridView owner)
         {
@@ -367,27 +350,21 @@ namespace Telerik.WinControls.UI
             set { grid.AllowUserToResizeRows = value; }
         }
 
-        /// <summary>The grid has no menus of its own, so these two only record the wish.</summary>
+        /// <summary>The grid has no context menus of its own, so these two have nothing to turn off.</summary>
         public bool AllowCellContextMenu
         {
-            get { return allowCellContextMenu; }
-            set { allowCellContextMenu = value; }
+            set { }
         }
 
         public bool AllowColumnHeaderContextMenu
         {
-            get { return allowColumnHeaderContextMenu; }
-            set { allowColumnHeaderContextMenu = value; }
+            set { }
         }
 
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode
         {
-            get { return autoSizeColumnsMode; }
-            set
-            {
-                autoSizeColumnsMode = value;
-                grid.AutoSizeColumnsMode = value == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-            }
+            get { return grid.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill ? GridViewAutoSizeColumnsMode.Fill : GridViewAutoSizeColumnsMode.None; }
+            set { grid.AutoSizeColumnsMode = value == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None; }
         }
     }
 
@@ -395,8 +372,6 @@ namespace Telerik.WinControls.UI
     {
         private DataGridView grid = new DataGridView();
         private GridViewTemplate template;
-        private object dataSource;
-        private bool showGroupPanel = true;
         private int loaded;
 
         public RadGridView()
@@ -446,10 +421,8 @@ namespace Telerik.WinControls.UI
         /// </summary>
         public object DataSource
         {
-            get { return dataSource; }
             set
             {
-                dataSource = value;
                 grid.Rows.Clear();
                 IEnumerable items = value as IEnumerable;
                 if (items == null)
@@ -469,11 +442,10 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        /// <summary>There is no group panel here; the setting is only kept.</summary>
+        /// <summary>There is no group panel here to show.</summary>
         public bool ShowGroupPanel
         {
-            get { return showGroupPanel; }
-            set { showGroupPanel = value; }
+            set { }
         }
 
         public bool ReadOnly
@@ -504,8 +476,6 @@ namespace Telerik.WinControls.UI
         /// </summary>
         internal void SortRows(GridViewDataColumn column, RadSortOrder order)
         {
-            foreach (GridViewDataColumn c in Columns)
-                c.SetSortOrder(c == column ? order : RadSortOrder.None);
             grid.Sort(new RowComparer(order == RadSortOrder.None ? -1 : Columns.IndexOf(column), order == RadSortOrder.Descending));
         }
 
@@ -518,7 +488,7 @@ namespace Telerik.WinControls.UI
         private void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (CellDoubleClick != null)
-                CellDoubleClick(this, new GridViewCellEventArgs(e.RowIndex, e.ColumnIndex));
+                CellDoubleClick(this, new GridViewCellEventArgs(e.RowIndex));
         }
 
         private void grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
