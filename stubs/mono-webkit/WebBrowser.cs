@@ -2,12 +2,14 @@
 // With MONO_BROWSER_ENGINE=webkit, Mono's WebBrowser loads this assembly (mono-webkit) from the
 // program's folder and creates Mono.WebKit.WebBrowser. It renders nothing: Navigation.Go(url)
 // fetches the page over HTTP (through http_proxy, as the program's own requests go), keeps the
-// cookies of the response as Document.Cookie and raises LoadFinished. One object serves as the
-// browser, its navigation and its document; every member the program does not reach does
-// nothing or throws NotSupportedException.
+// cookies of the response as Document.Cookie and raises LoadFinished. Like a real engine, it
+// serves only the thread that loaded it. One object serves as the browser, its navigation and
+// its document; every member the program does not reach does nothing or throws
+// NotSupportedException.
 using System;
 using System.IO;
 using System.Net;
+using System.Threading;
 using Mono.WebBrowser;
 using Mono.WebBrowser.DOM;
 
@@ -17,8 +19,10 @@ namespace Mono.WebKit
     {
         private string url = "about:blank";
         private string cookie = "";
+        private Thread owner;
 
-        public bool Load(IntPtr handle, int width, int height) { return true; }
+        /// <summary>The engine belongs to the thread that loads it, the control's UI thread.</summary>
+        public bool Load(IntPtr handle, int width, int height) { owner = Thread.CurrentThread; return true; }
         public INavigation Navigation { get { return this; } }
         public IDocument Document { get { return this; } }
         public string Cookie { get { return cookie; } set { cookie = value; } }
@@ -27,6 +31,8 @@ namespace Mono.WebKit
 
         public void Go(string url)
         {
+            if (Thread.CurrentThread != owner)
+                throw new InvalidOperationException("The browser engine is driven from a thread other than its own.");
             this.url = url;
             if (url != "about:blank")
             {
