@@ -243,7 +243,7 @@ namespace DownWeight
             if (radtxt.Text.Trim() != "")//当输入框输入值不为空时
             {
                 radbtnAcl.Enabled = false;
-                dgvJQBB.DataSource = null; dgvJQBB.DataSource = null; dgvYXJQBB.DataSource = null;
+                dgvAllBB.DataSource = null; dgvJQBB.DataSource = null; dgvYXJQBB.DataSource = null;
                 dgvAllBB.Rows.Clear(); dgvJQBB.Rows.Clear(); dgvYXJQBB.Rows.Clear();
                 // Sorting left over from a previous run is cleared, so the new rows load in the
                 // order they are collected.

@@ -1,7 +1,8 @@
 // Stand-in for the Telerik RadControls for WinForms, which cannot be had here. It holds only the
 // types and members that DownWeight calls, built on the WinForms controls themselves: RadGridView
-// is a DataGridView whose rows are never data-bound, so that Rows.Clear(), sorting and
-// RowCount work the same before and after a DataSource is set.
+// is a DataGridView that copies its DataSource into rows of its own, so that sorting works the
+// same on bound and unbound grids; as in a bound grid, those rows can't be cleared while a
+// DataSource is set.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -368,9 +369,37 @@ namespace Telerik.WinControls.UI
         }
     }
 
+    /// <summary>
+    /// The rows of a grid in the order the user sees them. While a DataSource is set, they belong
+    /// to it and Clear() throws.
+    /// </summary>
+    public class GridViewRowCollection
+    {
+        private DataGridViewRowCollection rows;
+        internal bool Bound;
+
+        internal GridViewRowCollection(DataGridViewRowCollection rows)
+        {
+            this.rows = rows;
+        }
+
+        public DataGridViewRow this[int index]
+        {
+            get { return rows[index]; }
+        }
+
+        public void Clear()
+        {
+            if (Bound)
+                throw new InvalidOperationException("The rows of a bound grid cannot be cleared; set DataSource to null first.");
+            rows.Clear();
+        }
+    }
+
     public class RadGridView : Control
     {
         private DataGridView grid = new DataGridView();
+        private GridViewRowCollection rows;
         private GridViewTemplate template;
         private int loaded;
 
@@ -382,6 +411,7 @@ namespace Telerik.WinControls.UI
             grid.CellFormatting += new DataGridViewCellFormattingEventHandler(grid_CellFormatting);
             Controls.Add(grid);
             template = new GridViewTemplate(this);
+            rows = new GridViewRowCollection(grid.Rows);
         }
 
         public event GridViewCellEventHandler CellDoubleClick;
@@ -403,9 +433,9 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>The rows in the order the user sees them.</summary>
-        public DataGridViewRowCollection Rows
+        public GridViewRowCollection Rows
         {
-            get { return grid.Rows; }
+            get { return rows; }
         }
 
         /// <summary>The number of rows, not counting the add row.</summary>
@@ -424,6 +454,7 @@ namespace Telerik.WinControls.UI
             set
             {
                 grid.Rows.Clear();
+                rows.Bound = value != null;
                 IEnumerable items = value as IEnumerable;
                 if (items == null)
                     return;
