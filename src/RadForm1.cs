@@ -340,6 +340,7 @@ namespace DownWeight
                         // layout is not recognised or the shop has no items.
                         if (up != null)//上面三行排列的宝贝列表
                         {
+                            ina = null;
                             for (int i = 0; i < up.Count; i++)
                             {
                                 // A shop page can hold several ul.shop-list blocks. Only the first
@@ -353,7 +354,7 @@ namespace DownWeight
                             }
                             SetLabelState ss2 = ss;
                             Invoke(ss2, 3, null);
-                            for (int i = 0; i < ina.Count; i++)
+                            for (int i = 0; ina != null && i < ina.Count; i++)
                             {
                                 try
                                 {

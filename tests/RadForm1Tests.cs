@@ -220,6 +220,12 @@ namespace DownWeight.Tests
             w.WaitForRun();
             Assert.Empty(w.Column("dgvAllBB", 1));
             Assert.Equal(new[] { "不锈钢保温杯", "竹制砧板" }, w.Column("dgvYXJQBB", 1));
+
+            // A list-layout shop with an empty list: the run ends at 就绪 with empty grids.
+            w.Detect("空空小店");
+            ProgramWindow.WaitFor(delegate { return w.Ui(delegate { return w.Find<Button>("radbtnAcl").Enabled && w.Find<Label>("lblstate").Text == "就绪"; }); });
+            Assert.Empty(w.Column("dgvAllBB", 1));
+            Assert.Empty(w.Column("dgvYXJQBB", 1));
         }
     }
 }

@@ -59,8 +59,9 @@ def shop_page(shop, query):
     shown = items[(page - 1) * size:page * size]
     if layout == "list":
         body = ('<div class="shop-hesper"><div class="mode">列表模式</div>'
-                '<ul class="shop-list"><li><div class="item"><div class="desc"><a href="%s">自动推荐：%s</a></div></div></li></ul>'
-                '<ul class="shop-list">%s</ul></div>' % (item_url(items[0]), items[0]["name"], "".join(map(list_item, shown))))
+                '%s<ul class="shop-list">%s</ul></div>' % ("".join(
+                    '<ul class="shop-list"><li><div class="item"><div class="desc"><a href="%s">自动推荐：%s</a></div></div></li></ul>'
+                    % (item_url(i), i["name"]) for i in items[:1]), "".join(map(list_item, shown))))
         pager, next_url = "pagination pagination-mini", "%s/?search=y&pageNum=%d&viewType=list" % (shop_url(shop), page + 1)
     elif layout == "detail":
         body = '<div class="shop-hesper">%s</div>' % "".join(map(detail_item, shown))
