@@ -101,6 +101,7 @@ namespace DownWeight
             gv_Soft.Rows[1].Cells[0].Value = 2;
             gv_Soft.Rows[1].Cells[2].Value = "逐鹿人气宝贝分析师，逐鹿全网首家推出，分析和直击一个爆款宝贝的成长过程数据，来参考和学习别人打造爆款的经验！";
             gv_Soft.Rows[1].Cells[3].Value = "www.veltevel.com";
+            img = null;
             if (File.Exists(path + "人气宝贝分析师大.png"))
                 img = new Bitmap(path + "人气宝贝分析师大.png");
             if (img != null)
@@ -111,6 +112,7 @@ namespace DownWeight
             gv_Soft.Rows[2].Cells[0].Value = 3;
             gv_Soft.Rows[2].Cells[2].Value = "逐鹿直通车逐词工具，非常全面的直通车关键词挖掘和筛选关键词软件，软件很有效率，一键轻松搞定800关键词！";
             gv_Soft.Rows[2].Cells[3].Value = "http://www.veltevel.com/guanjianci.htm";
+            img = null;
             if (File.Exists(path + "逐词大.png"))
                 img = new Bitmap(path + "逐词大.png");
             if (img != null)
@@ -121,6 +123,7 @@ namespace DownWeight
             gv_Soft.Rows[3].Cells[0].Value = 4;
             gv_Soft.Rows[3].Cells[2].Value = "逐鹿淘宝SEO军刀，软件遵循了逐鹿淘宝SEO的理念，很迅速的筛选出宝贝对应的合适的关键词进行标题SEO优化，带来的流量增加效果很明显！";
             gv_Soft.Rows[3].Cells[3].Value = "www.veltevel.com";
+            img = null;
             if (File.Exists(path + "军刀大.png"))
                 img = new Bitmap(path + "军刀大.png");
             if (img != null)
@@ -131,6 +134,7 @@ namespace DownWeight
             gv_Soft.Rows[4].Cells[0].Value = 5;
             gv_Soft.Rows[4].Cells[2].Value = "逐鹿卖家工具箱，提供淘宝买家信誉查询+独家DSR计算+关键词挖掘组合筛选，淘宝防降权、淘宝小号查询，是卖家日常使用必备软件！";
             gv_Soft.Rows[4].Cells[3].Value = "www.veltevel.com";
+            img = null;
             if (File.Exists(path + "工具箱大.png"))
                 img = new Bitmap(path + "工具箱大.png");
             if (img != null)
@@ -141,6 +145,7 @@ namespace DownWeight
             gv_Soft.Rows[5].Cells[0].Value = 6;
             gv_Soft.Rows[5].Cells[2].Value = "逐鹿直通车助手，帮助卖家快速的对直通车进行设置和优化排名锁定，对直通车关键词转化成本分析等，直通车优化和省钱必备软件！";
             gv_Soft.Rows[5].Cells[3].Value = "http://www.veltevel.com/zhitongche.htm";
+            img = null;
             if (File.Exists(path + "直通车助手大.png"))
                 img = new Bitmap(path + "直通车助手大.png");
             if (img != null)
@@ -151,6 +156,7 @@ namespace DownWeight
             gv_Soft.Rows[6].Cells[0].Value = 7;
             gv_Soft.Rows[6].Cells[2].Value = "逐鹿黄金关键词软件，逐鹿全网首家推出，早期的淘宝SEO软件，主要是VIP内部使用，根据逐鹿的算法来筛选最黄金的关键词来优化标题带来流量！";
             gv_Soft.Rows[6].Cells[3].Value = "http://www.veltevel.com/huangjin.htm";
+            img = null;
             if (File.Exists(path + "黄金关键词大.png"))
                 img = new Bitmap(path + "黄金关键词大.png");
             if (img != null)
@@ -161,6 +167,7 @@ namespace DownWeight
             gv_Soft.Rows[7].Cells[0].Value = 8;
             gv_Soft.Rows[7].Cells[2].Value = "逐鹿人气排名监控软件，逐鹿全网首家推出，全面挖掘出宝贝所有的关键词人气排名，并进行监控跟踪变动和数据分析，打造爆款必备软件！";
             gv_Soft.Rows[7].Cells[3].Value = "http://www.veltevel.com/renqi.htm";
+            img = null;
             if (File.Exists(path + "人气排名监控大.png"))
                 img = new Bitmap(path + "人气排名监控大.png");
             if (img != null)
