@@ -273,7 +273,7 @@ namespace DownWeight
             SetLabelState ss = new SetLabelState(setlabelstate);
             // Invoke runs setlabelstate on the UI thread. Tag codes are listed in setlabelstate.
             Invoke(ss, 1, null);
-            string url = "http://shopsearch.taobao.com/search?q=" + radtxt.Text.Trim() + "&commend=all&ssid=s5-e&search_type=shop";
+            string url = "http://shopsearch.taobao.com/search?q=" + Uri.EscapeDataString(radtxt.Text.Trim()) + "&commend=all&ssid=s5-e&search_type=shop";
             string html = getHtml(url);
             int a = 0;
             // Up to 3 retries with a 20 ms pause, so at most 4 requests. getHtml returns an empty
@@ -319,7 +319,7 @@ namespace DownWeight
                 {
                     SetLabelState ss4 = ss;
                     Invoke(ss4, 5, null);
-                    Invoke(new Action<string>(webBrowser3.Navigate), "http://list.taobao.com/itemlist/default.htm?q=&admarket=%2Fitemlist%2Fdefault.htm&nick=" + radtxt.Text.Trim() + "&olu=&pricefrom=&priceto=&ratesumfrom=0&ratesumto=20&isprepay=&user_type=&bsq=&promoted_service4=&promoted_service2=&third_qc=&zk=&location=&some_name=&loc=+&yfxian=&ps32=&promoted_service8=&viewIndex=1&support_cod=&support_xcard=&is_oncharity=&promote=&fromPage=adSearch&spm=a2106.ad1.1000572.d2#!cat=0&sort=coefp&viewIndex=1&as=0&commend=all&atype=b&nick=" + radtxt.Text.Trim() + "&style=list&same_info=1&tid=0&isnew=2&filter=reserve_price%5B0%2C100000000%5D&json=on&tid=0");
+                    Invoke(new Action<string>(webBrowser3.Navigate), "http://list.taobao.com/itemlist/default.htm?q=&admarket=%2Fitemlist%2Fdefault.htm&nick=" + Uri.EscapeDataString(radtxt.Text.Trim()) + "&olu=&pricefrom=&priceto=&ratesumfrom=0&ratesumto=20&isprepay=&user_type=&bsq=&promoted_service4=&promoted_service2=&third_qc=&zk=&location=&some_name=&loc=+&yfxian=&ps32=&promoted_service8=&viewIndex=1&support_cod=&support_xcard=&is_oncharity=&promote=&fromPage=adSearch&spm=a2106.ad1.1000572.d2#!cat=0&sort=coefp&viewIndex=1&as=0&commend=all&atype=b&nick=" + Uri.EscapeDataString(radtxt.Text.Trim()) + "&style=list&same_info=1&tid=0&isnew=2&filter=reserve_price%5B0%2C100000000%5D&json=on&tid=0");
                     // Blocks this worker until webBrowser3_DocumentCompleted stores the page
                     // cookie. getHtml1 sends that cookie with the search requests below.
                     while (cookies == "")
@@ -648,7 +648,7 @@ namespace DownWeight
                             string nick = "";
                             string s = "0";
                             List<BbXx> li = new List<BbXx>();
-                            nick = radtxt.Text.Trim();
+                            nick = Uri.EscapeDataString(radtxt.Text.Trim());
                             long y = 1357715363769;
                             if (nick != "")
                             {
