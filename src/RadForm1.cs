@@ -331,7 +331,7 @@ namespace DownWeight
                     {
                         string h1 = getHtml(jjhref + "?search=y");//模特秀页面
                         int retry = 0;
-                        while ((string.IsNullOrEmpty(h1) && retry < 3) || h1.IndexOf("你要前往的页面暂时拥堵") > -1)//如果模特秀页面在线程启动后 获取不到稳定数据的话，暂停20，再次获取
+                        while ((string.IsNullOrEmpty(h1) || h1.IndexOf("你要前往的页面暂时拥堵") > -1) && retry < 3)//如果模特秀页面在线程启动后 获取不到稳定数据的话，暂停20，再次获取
                         {
                             Thread.Sleep(20); h1 = getHtml(jjhref + "?search=y");
                             retry++;
@@ -462,6 +462,7 @@ namespace DownWeight
                                             hap.LoadHtml(p);
                                             htmlroot = hap.DocumentNode;
                                             up = htmlroot.SelectNodes("//ul[@class='shop-list']");
+                                            ina = null;
                                             for (int j = 0; j < up.Count; j++)
                                             {
                                                 if (up[j].InnerText.IndexOf("自动推荐") == -1 && up[j].ParentNode.InnerText.IndexOf("列表模式") > -1)
@@ -658,7 +659,7 @@ namespace DownWeight
                                 while (string.IsNullOrEmpty(hh) && aa < 3)
                                 {
                                     Thread.Sleep(20);
-                                    hh = getHtml(url2);
+                                    hh = getHtml1(url2);
                                     aa++;
                                 }
                                 int cs = 0;
@@ -728,7 +729,7 @@ namespace DownWeight
                                             while (string.IsNullOrEmpty(hh1) && ab < 3)
                                             {
                                                 Thread.Sleep(20);
-                                                hh1 = getHtml(url1);
+                                                hh1 = getHtml1(url1);
                                                 ab++;
                                             }
                                             string[] st = hh1.Split(new string[] { "fullTitle\":\"" }, StringSplitOptions.None);
@@ -770,8 +771,9 @@ namespace DownWeight
                             myInitsdgvDele dele = new myInitsdgvDele(initsdgv);
                             Invoke(dele, li);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.StackTrace);
                         }
                         SetLabelState ss5 = ss;
                         Invoke(ss5, 0, null);
