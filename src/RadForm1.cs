@@ -317,16 +317,14 @@ namespace DownWeight
                 // the button is enabled again.
                 if (bz)//找到符合条件的店铺，执行后续工作
                 {
-                    SetLabelState ss4 = ss;
-                    Invoke(ss4, 5, null);
+                    Invoke(ss, 5, null);
                     Invoke(new Action<string>(webBrowser3.Navigate), "http://list.taobao.com/itemlist/default.htm?q=&admarket=%2Fitemlist%2Fdefault.htm&nick=" + Uri.EscapeDataString(radtxt.Text.Trim()) + "&olu=&pricefrom=&priceto=&ratesumfrom=0&ratesumto=20&isprepay=&user_type=&bsq=&promoted_service4=&promoted_service2=&third_qc=&zk=&location=&some_name=&loc=+&yfxian=&ps32=&promoted_service8=&viewIndex=1&support_cod=&support_xcard=&is_oncharity=&promote=&fromPage=adSearch&spm=a2106.ad1.1000572.d2#!cat=0&sort=coefp&viewIndex=1&as=0&commend=all&atype=b&nick=" + Uri.EscapeDataString(radtxt.Text.Trim()) + "&style=list&same_info=1&tid=0&isnew=2&filter=reserve_price%5B0%2C100000000%5D&json=on&tid=0");
                     // Blocks this worker until webBrowser3_DocumentCompleted stores the page
                     // cookie. getHtml1 sends that cookie with the search requests below.
                     while (cookies == "")
                     {
                     }
-                    SetLabelState ss1 = ss;
-                    Invoke(ss1, 2, null);
+                    Invoke(ss, 2, null);
                     if (jjhref != "")//用之前保存的店铺链接，来获取这个店铺所有宝贝
                     {
                         string h1 = getHtml(jjhref + "?search=y");//模特秀页面
@@ -359,8 +357,7 @@ namespace DownWeight
                                     break;
                                 }
                             }
-                            SetLabelState ss2 = ss;
-                            Invoke(ss2, 3, null);
+                            Invoke(ss, 3, null);
                             for (int i = 0; ina != null && i < ina.Count; i++)
                             {
                                 try
@@ -439,8 +436,7 @@ namespace DownWeight
                                     {
                                         try
                                         {
-                                            SetLabelState ss7 = ss;
-                                            Invoke(ss7, i, maxPage.ToString());
+                                            Invoke(ss, i, maxPage.ToString());
                                             string html2 = "";
                                             // trurlStr[1] starts with the page number of the "next
                                             // page" link, which is 2 here and so one digit long.
@@ -513,8 +509,7 @@ namespace DownWeight
                         {
                             if (down != null)
                             {
-                                SetLabelState ss3 = ss;
-                                Invoke(ss3, 3, null);
+                                Invoke(ss, 3, null);
                                 for (int i = 0; i < down.Count; i++)
                                 {
                                     try
@@ -581,8 +576,7 @@ namespace DownWeight
                                         {
                                             try
                                             {
-                                                SetLabelState ss7 = ss;
-                                                Invoke(ss7, i, maxPage.ToString());
+                                                Invoke(ss, i, maxPage.ToString());
                                                 string html2 = "";
                                                 // Same rebuild as the list layout: one leading page
                                                 // digit is dropped and the remaining query is kept.
@@ -635,16 +629,14 @@ namespace DownWeight
                             }
                             else
                             {
-                                SetLabelState ss7 = ss;
-                                Invoke(ss7, 0, null);
+                                Invoke(ss, 0, null);
                                 SetBtnDele ss6 = new SetBtnDele(setbtndele);
                                 Invoke(ss6, "抱歉！\r\n" + "您输入的店铺的装修模板我们无法识别 或者 您的店铺宝贝为零," + "\r\n" + "若为前者，请联系企业QQ100000000，我们将继续完善");
                             }
                         }
                         try
                         {
-                            SetLabelState ss6 = ss;
-                            Invoke(ss6, 4, null);
+                            Invoke(ss, 4, null);
                             string url2 = "";
                             string nick = "";
                             string s = "0";
@@ -680,8 +672,7 @@ namespace DownWeight
                                     cs++;
                                 if (cs != 0)
                                 {
-                                    SetLabelState ss7 = ss;
-                                    Invoke(ss7, 1, cs.ToString());
+                                    Invoke(ss, 1, cs.ToString());
                                     string[] st = hh.Split(new string[] { "fullTitle\":\"" }, StringSplitOptions.None);
                                     for (int j = 1; j < st.Length; j++)
                                     {
@@ -719,8 +710,7 @@ namespace DownWeight
                                     {
                                         try
                                         {
-                                            SetLabelState ss7 = ss;
-                                            Invoke(ss7, i + 1, cs.ToString());
+                                            Invoke(ss, i + 1, cs.ToString());
                                             s = (i * 96).ToString();
                                             y += i * 120;
                                             string url1 = "http://list.taobao.com/itemlist/default.htm?cat=0&sort=coefp&viewIndex=1&as=0&commend=all&atype=b&s=" + s + "&nick=" + nick + "&style=list&same_info=1&tid=0&isnew=2&filter=reserve_price%5B0%2C100000000%5D&tid=0&_input_charset=utf-8&json=on&_ksTS=" + y + "_212&callback=jsonp213";
@@ -775,29 +765,25 @@ namespace DownWeight
                         {
                             MessageBox.Show(ex.StackTrace);
                         }
-                        SetLabelState ss5 = ss;
-                        Invoke(ss5, 0, null);
+                        Invoke(ss, 0, null);
                     }
                     else
                     {
-                        SetLabelState ss5 = ss;
-                        Invoke(ss5, 0, null);
+                        Invoke(ss, 0, null);
                         SetBtnDele ss6 = new SetBtnDele(setbtndele);
                         Invoke(ss6, "抱歉！您输入的店铺的装修模板我们无法获取这个店铺的所有宝贝,请提交您输入的店铺名称，我们将继续完善");
                     }
                 }
                 else
                 {
-                    SetLabelState ss4 = ss;
-                    Invoke(ss4, 0, null);
+                    Invoke(ss, 0, null);
                     SetBtnDele ss6 = new SetBtnDele(setbtndele);
                     Invoke(ss6, "抱歉！没有找到您输入的掌柜名称对应的店铺，请确认后重新探测分析");
                 }
             }
             else
             {
-                SetLabelState ss4 = ss;
-                Invoke(ss4, 0, null);
+                Invoke(ss, 0, null);
                 SetBtnDele ss6 = new SetBtnDele(setbtndele);
                 Invoke(ss6, "抱歉！没有找到您输入的掌柜名称对应的店铺，请确认后重新探测分析");
             }
