@@ -908,7 +908,7 @@ namespace DownWeight
             // on column8.
             if (dgvYXJQBB.Columns["column8"].ConditionalFormattingObjectList.Count == 0)
             {
-                ConditionalFormattingObject obj = new ConditionalFormattingObject("Green, applied to cells only", ConditionTypes.Equal, "重要宝贝被隐形降权", "", true);
+                ConditionalFormattingObject obj = new ConditionalFormattingObject("Red, applied to the whole row", ConditionTypes.Equal, "重要宝贝被隐形降权", "", true);
                 obj.RowForeColor = Color.Red;
                 obj.CellForeColor = Color.Red;
                 dgvYXJQBB.Columns["column8"].ConditionalFormattingObjectList.Add(obj);
