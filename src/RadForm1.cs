@@ -645,7 +645,7 @@ namespace DownWeight
                             long y = 1357715363769;
                             if (nick != "")
                             {
-                                url2 = "http://list.taobao.com/itemlist/default.htm?cat=0&sort=coefp&viewIndex=1&as=0&commend=all&atype=b&style=list&nick=" + nick + "&same_info=1&tid=0&isnew=2&filter=reserve_price%5B0%2C100000000%5D&tid=0&_input_charset=utf-8&json=on&_ksTS=1357715363769_212&callback=jsonp213";
+                                url2 = "http://list.taobao.com/itemlist/default.htm?cat=0&sort=coefp&viewIndex=1&as=0&commend=all&atype=b&style=list&nick=" + nick + "&same_info=1&tid=0&isnew=2&filter=reserve_price%5B0%2C100000000%5D&tid=0&_input_charset=utf-8&json=on&_ksTS=" + y + "_212&callback=jsonp213";
                                 string hh = getHtml1(url2);
                                 int aa = 0;
                                 while (string.IsNullOrEmpty(hh) && aa < 3)
